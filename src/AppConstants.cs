@@ -1,0 +1,16 @@
+using UnityEngine;
+
+#pragma warning disable
+
+/// <summary>
+/// Names of the keys for stored settings; changing a string orphans any value already saved under
+/// the old key.
+/// </summary>
+public class AppConstants : MonoBehaviour
+{
+	public const string IS_FIRST_TIME = "IS_FIRST_TIME";
+	public const string CHECK_LEVEL_1_LOCKED = "LEVEL_1_LOCKED";
+	public const string CHECK_LEVEL_2_LOCKED = "LEVEL_2_LOCKED";
+	public const string CHECK_LEVEL_3_LOCKED = "LEVEL_3_LOCKED";
+	public const string CHECK_LEVEL_4_LOCKED = "LEVEL_4_LOCKED";
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DownArrowEffect : MonoBehaviour
+{
+
+	void Start ()
+	{
+		// Bobs 0.2 units below where the object stands when it starts, forever.
+		iTween.MoveTo(gameObject, iTween.Hash("position",(new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 0.2f, 0)),"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType", iTween.LoopType.pingPong));
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections;
+
+public class WaterColl : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnTriggerEnter2D(Collider2D other)
+	{
+		if (gameObject.name == "WaterColl")
+		{
+			if(other.gameObject.tag == "Water")
+				other.gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
+			// Unlike the particle call, the fade runs for any object entering, whatever its tag.
+			StartCoroutine(set1s(other.gameObject));
+		}
+		if(gameObject.name == "WaterClrColl") {
+			if(other.gameObject.tag == "Water")
+				other.gameObject.GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
+		}
+	}
+	
+	IEnumerator set1s(GameObject abc){
+		yield return new WaitForSeconds (0.5f);
+		// Same fade as Water1Coll: about 100 frames from full opacity to clear.
+		while(abc.GetComponent<tk2dSprite>().color.a > 0)
+		{
+			abc.GetComponent<tk2dSprite>().color = new Color(1,1,1, abc.GetComponent<tk2dSprite>().color.a -0.01f);
+			yield return new WaitForSeconds (0.001f);
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
