@@ -97,22 +97,31 @@ namespace UnityEngine
 			routines.Add(r);
 		}
 
+		/// <summary>
+		/// OnDisable reaches every behaviour of a destroyed object before any of its components goes.
+		/// </summary>
 		static void DestroyNow(Object obj)
 		{
 			if (obj.dead) return;
-			if (obj is GameObject g)
+			GameObject g = obj as GameObject;
+			if (g != null)
 			{
 				foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
-				foreach (Component c in g.components.ToArray()) DestroyNow(c);
-				g.dead = true;
-				g.transform.parent = null;
-				GameObject.all.Remove(g);
-				return;
 			}
-			Component component = (Component)obj;
-			component.dead = true;
-			component.gameObject.components.Remove(component);
-			if (component is Behaviour b && b.enabled) Call(b, "OnDisable", null);
+			Component[] parts = g != null ? g.components.ToArray() : new[] { (Component)obj };
+			foreach (Component c in parts)
+			{
+				if (c is Behaviour b && b.enabled && !b.dead) Call(b, "OnDisable", null);
+			}
+			foreach (Component c in parts)
+			{
+				c.dead = true;
+				c.gameObject.components.Remove(c);
+			}
+			if (g == null) return;
+			g.dead = true;
+			g.transform.parent = null;
+			GameObject.all.Remove(g);
 		}
 
 		/// <summary>
