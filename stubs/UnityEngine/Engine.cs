@@ -17,7 +17,7 @@ namespace UnityEngine
 			public float due;
 		}
 
-		public static int frameCount;
+		internal static int frameCount;
 		internal static readonly List<Object> doomed = new List<Object>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
@@ -34,7 +34,7 @@ namespace UnityEngine
 				any = false;
 				foreach (Behaviour b in Live())
 				{
-					if (b.enabled && !b.started && !b.dead)
+					if (b.enabled && !b.started)
 					{
 						b.started = any = true;
 						Call(b, "Start", null);
@@ -44,7 +44,7 @@ namespace UnityEngine
 			events?.Invoke();
 			foreach (Behaviour b in Live())
 			{
-				if (b.enabled && b.started && !b.dead) Call(b, "Update", null);
+				if (b.enabled && b.started) Call(b, "Update", null);
 			}
 			foreach (Routine r in routines.ToArray())
 			{
