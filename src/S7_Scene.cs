@@ -55,7 +55,8 @@ public class S7_Scene : MonoBehaviour
 		{
 			ChangeSprite("Sticker", "select"+Up);
 
-			GameObject.Find("Back").AddComponent<ArrowEffect>();
+			if(GameObject.Find("Back").GetComponent<ArrowEffect>() == null)
+				GameObject.Find("Back").AddComponent<ArrowEffect>();
 			GameObject.Find("Back").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("Back").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 
@@ -82,7 +83,8 @@ public class S7_Scene : MonoBehaviour
 		{
 			ChangeSprite("Sticker", "select"+Up);
 
-			GameObject.Find("Next").AddComponent<ArrowEffect>();
+			if(GameObject.Find("Next").GetComponent<ArrowEffect>() == null)
+				GameObject.Find("Next").AddComponent<ArrowEffect>();
 			GameObject.Find("Next").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("Next").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 

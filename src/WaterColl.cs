@@ -14,8 +14,8 @@ public class WaterColl : MonoBehaviour {
 		{
 			if(other.gameObject.tag == "Water")
 				other.gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
-			// Unlike the particle call, the fade runs for any object entering, whatever its tag.
-			StartCoroutine(set1s(other.gameObject));
+			if(other.gameObject.tag == "Water")
+				StartCoroutine(set1s(other.gameObject));
 		}
 		if(gameObject.name == "WaterClrColl") {
 			if(other.gameObject.tag == "Water")

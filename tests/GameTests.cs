@@ -147,10 +147,10 @@ public class GameTests
 		Assert.True(Get<tk2dSprite>("Drop").color.a <= 0);
 		Type("touch WaterClrColl Drop");
 		Assert.Equal(1, Get<tk2dSprite>("Drop").color.a);
-		// WaterColl fades an untagged object too, with no splash, and does not clear it.
-		Type("add Dry Collider2D tk2dSprite", "add Dry/Dust ParticleSystem", "touch WaterColl Dry", "wait 2.5", "touch WaterClrColl Dry");
+		// WaterColl leaves an untagged object alone: no splash and no fade.
+		Type("add Dry Collider2D tk2dSprite", "add Dry/Dust ParticleSystem", "touch WaterColl Dry", "wait 2.5");
 		Assert.False(Get<ParticleSystem>("Dust").isPlaying);
-		Assert.True(Get<tk2dSprite>("Dry").color.a <= 0);
+		Assert.Equal(1, Get<tk2dSprite>("Dry").color.a);
 		// Water1Coll leaves an untagged object alone, and its WaterClrColl tags it Water.
 		Play(0, "add WaterColl Water1Coll", "add WaterClrColl Water1Coll", "add Dry Collider2D tk2dSprite", "touch WaterColl Dry", "wait 2.5");
 		Assert.Equal(1, Get<tk2dSprite>("Dry").color.a);
