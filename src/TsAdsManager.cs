@@ -4,35 +4,35 @@ using UnityEngine.Advertisements;
 
 public class TsAdsManager : MonoBehaviour {
 	
-    [HeaderAttribute("Google Ad Id's")]
+    [Header("Google Ad Id's")]
     public string PSBannerID = string.Empty;
     
-	[SpaceAttribute(8)]
+	[Space(8)]
 	public string PSInterstitialID = string.Empty;
     
-	[SpaceAttribute(8)]
+	[Space(8)]
 	public string PSUnityID = string.Empty;
 
-	[SpaceAttribute(20)]
+	[Space(20)]
 	public AMPosition BannerPosition;
 	
-	[SpaceAttribute(20)]
+	[Space(20)]
 	public string GooglePackage = string.Empty;
 	
-	[HeaderAttribute("Apple Ad Id's")]
-	[SpaceAttribute(8)]
+	[Header("Apple Ad Id's")]
+	[Space(8)]
 	public string APBannerID = string.Empty;
 	
-	[SpaceAttribute(8)]
+	[Space(8)]
 	public string APInterstitialID = string.Empty;
 	
-	[SpaceAttribute(8)]
+	[Space(8)]
 	public string APUnityID = string.Empty;
 	
-	[SpaceAttribute(8)]
+	[Space(8)]
 	public string AppleURL = string.Empty;
 	
-	[SpaceAttribute(20)]
+	[Space(20)]
 	public AccountName GameAccount;
 	
 	public bool IOSBannerTest = false;
