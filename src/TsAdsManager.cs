@@ -115,21 +115,13 @@ public class TsAdsManager : MonoBehaviour {
 
 	//********************Unity Ads Functions******************************
 	public void InitializeUnityAds() {
-		string appID = null;
-		
-			// The Android Unity ID is used on every platform; APUnityID is never read.
-			appID = AndroidUnityIDLoc;
-		
+		// The Android Unity ID is used on every platform; APUnityID is never read.
 		if(Advertisement.isSupported) {
-			Advertisement.Initialize(appID);
+			Advertisement.Initialize(AndroidUnityIDLoc);
 		}
 	}
 	
 	public static void ShowUnityAd() {
-		string appID = null;
-		
-			appID = AndroidUnityIDLoc;
-		
 		// Falls back to the AdMob interstitial when no Unity ad is ready.
 		if (Advertisement.IsReady()) {
 			Advertisement.Show();
