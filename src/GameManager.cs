@@ -18,7 +18,7 @@ public class GameManager
 	public int Btl7 = 0;
 	public int Btl8 = 0;
 	public int Btl9 = 0;
-	public int Btll0 = 0;
+	public int Btl10 = 0;
 
 	public int BottleBox = 0;
 	public int BottleDustCount = 1;

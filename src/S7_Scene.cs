@@ -151,7 +151,7 @@ public class S7_Scene : MonoBehaviour
 		}
 		if(GameManager.Instance.Bottle == 10)
 		{
-			GameManager.Instance.Btll0 = Up;
+			GameManager.Instance.Btl10 = Up;
 		}
 
 		GameManager.Instance.Bottle++;
