@@ -14,7 +14,7 @@ public class Water1Coll : MonoBehaviour {
 		if (gameObject.name == "WaterColl" && other.gameObject.tag == "Water") 
 		{
 			other.gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
-			StartCoroutine(set1s(other.gameObject));
+			StartCoroutine(fadeOut(other.gameObject));
 		}
 		// Restores a water sprite to full opacity and tags it Water so it can fade again.
 		if(gameObject.name == "WaterClrColl")
@@ -24,13 +24,13 @@ public class Water1Coll : MonoBehaviour {
 		}
 	}
 
-	IEnumerator set1s(GameObject abc){
+	IEnumerator fadeOut(GameObject water){
 		yield return new WaitForSeconds (0.5f);
 		// Removes 0.01 alpha per step; waits under a frame end after one frame, so a full fade
 		// takes about 100 frames.
-		while(abc.GetComponent<tk2dSprite>().color.a > 0)
+		while(water.GetComponent<tk2dSprite>().color.a > 0)
 		{
-			abc.GetComponent<tk2dSprite>().color = new Color(1,1,1, abc.GetComponent<tk2dSprite>().color.a -0.01f);
+			water.GetComponent<tk2dSprite>().color = new Color(1,1,1, water.GetComponent<tk2dSprite>().color.a -0.01f);
 		yield return new WaitForSeconds (0.001f);
 		}
 	}

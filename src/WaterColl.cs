@@ -15,7 +15,7 @@ public class WaterColl : MonoBehaviour {
 			if(other.gameObject.tag == "Water")
 				other.gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
 			if(other.gameObject.tag == "Water")
-				StartCoroutine(set1s(other.gameObject));
+				StartCoroutine(fadeOut(other.gameObject));
 		}
 		if(gameObject.name == "WaterClrColl") {
 			if(other.gameObject.tag == "Water")
@@ -23,12 +23,12 @@ public class WaterColl : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator set1s(GameObject abc){
+	IEnumerator fadeOut(GameObject water){
 		yield return new WaitForSeconds (0.5f);
 		// Same fade as Water1Coll: about 100 frames from full opacity to clear.
-		while(abc.GetComponent<tk2dSprite>().color.a > 0)
+		while(water.GetComponent<tk2dSprite>().color.a > 0)
 		{
-			abc.GetComponent<tk2dSprite>().color = new Color(1,1,1, abc.GetComponent<tk2dSprite>().color.a -0.01f);
+			water.GetComponent<tk2dSprite>().color = new Color(1,1,1, water.GetComponent<tk2dSprite>().color.a -0.01f);
 			yield return new WaitForSeconds (0.001f);
 		}
 	}
