@@ -48,8 +48,8 @@ public class Drag : MonoBehaviour {
 
 	void OnMouseDrag()
 	{
-		Vector3 temp = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 curPosition = Camera.main.ScreenToWorldPoint(temp) + offset;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		// z is forced to 0 to keep the sprite on the 2D plane.
 		gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 

@@ -23,7 +23,7 @@ public class SoundController : MonoBehaviour
 	}
 	#endregion
 
-	#region methosds
+	#region methods
 	public void SoundPlaying(string SName)
 	{
 		// Looked up by GameObject name each call; the name must exist and carry an AudioSource.
